@@ -82,15 +82,15 @@ public class CharacterC : MonoBehaviour
                         case "Geo": 
                             OneShot(catchingSound);
                             OnGeoFound?.Invoke();
-                            ThrowAway(results[i]);
+                            ThrowAway(result);
                             break;
                         case "Bio": 
                             OneShot(yakSound);
                             OnBioFound?.Invoke();
-                            ThrowAway(results[i]);
+                            ThrowAway(result);
                             break;
                         case "Ball": 
-                            ThrowAway(results[i]);
+                            ThrowAway(result);
                             break;
                     }
                 }
